@@ -1,0 +1,7 @@
+namespace ConfigurationTool
+{
+    public enum EnumFormat
+    {
+        XML, Binary
+    }
+}
