@@ -6,7 +6,7 @@ namespace RW_Tool
     /// </summary>
     /// <typeparam name="T1">数据实例类型</typeparam>
     /// <typeparam name="T2">数据存储通道类型</typeparam>
-    public class RWI<T1, T2>
+    public class RWI<T1, T2> : I_RWI<T1, T2>
     {
         /// <summary>
         /// Channel every reader, writer and importer receives; fixed at construction, settable only
@@ -46,5 +46,16 @@ namespace RW_Tool
         {
             this.DataStorage = ds;
         }
+
+        public RWI(T2 ds, IReader<T1, T2> reader, IWriter<T1, T2> writer) : this(ds)
+        {
+            this.Reader = reader;
+            this.Writer = writer;
+        }
+
+        public T1 Read() { return Reader.Read(DataStorage); }
+        public T1 Read(T2 ds) { return Reader.Read(ds); }
+        public void Write(T1 entity) { Writer.Write(entity, DataStorage); }
+        public void Write(T1 entity, T2 ds) { Writer.Write(entity, ds); }
     }
 }

@@ -2,7 +2,6 @@ using RW_Tool;
 using RW_Tool.DataSource;
 using RW_Tool.DataSource.FileOrStream;
 using RW_Tool.Interface;
-using RW_Tool.Interface.Actions;
 using RW_Tool.Interface.Custom;
 using System;
 using System.Xml.Serialization;

@@ -1,6 +1,6 @@
 using RW_Tool.DataSource;
 using RW_Tool.DataSource.FileOrStream;
-using RW_Tool.Interface.Actions;
+using RW_Tool.Interface;
 using System;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;

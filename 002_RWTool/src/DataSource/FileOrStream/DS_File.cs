@@ -9,6 +9,11 @@ namespace RW_Tool.DataSource.FileOrStream
 
         public string FilePath { get; set; }
 
+        public DS_File(string filePath)
+        {
+            this.FilePath = filePath;
+        }
+
         /// <summary>
         /// Builds a new FileInfo on each access from FilePath, so it reflects the path at that
         /// moment; a null FilePath makes this throw.
