@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using ConfigurationTool;
 using ConfigurationTool.Config;
 using ConfigurationTool.ConfigMultiple;
@@ -71,7 +72,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Binary_manager_loads_an_existing_file_at_creation()
+        public void Binary_manager_loads_an_existing_file_at_creation_and_refuses_other_types()
         {
             var path = InFolder("a.bin");
             new Bin_Writer<BinData>().WriteFile(new BinData { Name = "before" }, path);
@@ -79,6 +80,9 @@ namespace Tests
             var manager = new ConfigurationManager<BinData>(new ConfigParams(path) { Format = EnumFormat.Binary, UseApplicationPathPrefix = false });
 
             Assert.Equal("before", manager.Data.Name);
+
+            new Bin_Writer<Pairs>().WriteFile(new Pairs(), path);
+            Assert.Throws<SerializationException>(() => new Bin_Reader<BinData>().ReadFile(path));
         }
 
         [Fact]
