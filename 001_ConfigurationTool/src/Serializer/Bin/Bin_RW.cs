@@ -1,4 +1,3 @@
-using RW_Tool.DataSource;
 using RW_Tool.DataSource.FileOrStream;
 using RW_Tool.Interface;
 using System;
@@ -16,7 +15,7 @@ namespace ConfigurationTool.Serializer.Bin
 
         public T Read(DS_FileOrStream ds)
         {
-            switch (((DS_Base)ds).Type)
+            switch (ds.Type)
             {
                 case "File":
                     return ReadFile(ds.AsFile.FilePath);
@@ -91,7 +90,7 @@ namespace ConfigurationTool.Serializer.Bin
         public void Write(T entity, DS_FileOrStream ds)
         {
 
-            switch (((DS_Base)ds).Type)
+            switch (ds.Type)
             {
                 case "File":
                     WriteFile(entity, ds.AsFile.FilePath);

@@ -1,4 +1,3 @@
-using RW_Tool.DataSource;
 using RW_Tool.DataSource.FileOrStream;
 using RW_Tool.Interface;
 using System;
@@ -14,7 +13,7 @@ namespace ConfigurationTool.Serializer.XML
 
         public T Read(DS_FileOrStream ds)
         {
-            switch (((DS_Base)ds).Type)
+            switch (ds.Type)
             {
                 case "File":
                     return ReadFile(ds.AsFile.FilePath);
@@ -63,7 +62,7 @@ namespace ConfigurationTool.Serializer.XML
         public void Write(T entity, DS_FileOrStream ds)
         {
 
-            switch (((DS_Base)ds).Type)
+            switch (ds.Type)
             {
                 case "File":
                     WriteFile(entity, ds.AsFile.FilePath);
