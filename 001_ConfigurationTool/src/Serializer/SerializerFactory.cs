@@ -23,7 +23,7 @@ namespace ConfigurationTool.Serializer
                     throw new Exception();
             }
         }
-        public I_RWI<T1, DS_FileOrStream> GetSerializer_Custon<T1, T3>(string file, EnumFormat format,ITransformator<T1, T3> transformator) where T1 : class, new() where T3 : class, new()
+        public I_RWI<T1, DS_FileOrStream> GetSerializer_Custom<T1, T3>(string file, EnumFormat format,ITransformator<T1, T3> transformator) where T1 : class, new() where T3 : class, new()
 
         {
             switch (format)

@@ -25,7 +25,7 @@ where T1 : class, new() where T2 : class, new()
             Params = param;
 
             SerializerFactory factory = new SerializerFactory();
-            Serializer = factory.GetSerializer_Custon<T1,T2>(
+            Serializer = factory.GetSerializer_Custom<T1,T2>(
                 param.ConfigPath, param.Format, param.Transformator);
 
             if (File.Exists(Params.ConfigPath))

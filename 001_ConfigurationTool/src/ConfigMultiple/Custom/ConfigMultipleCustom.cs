@@ -59,7 +59,7 @@ where T1 : class, new() where T2 : class, new()
 
             Params = param;
             SerializerFactory factory = new SerializerFactory();
-            Serializer = factory.GetSerializer_Custon<T1,T2>(
+            Serializer = factory.GetSerializer_Custom<T1,T2>(
               Params.ConfigDirectoryPath, param.Format, param.Transformator);
 
             if (Directory.Exists(Params.ConfigDirectoryPath))
