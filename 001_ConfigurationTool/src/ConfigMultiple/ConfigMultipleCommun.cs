@@ -168,10 +168,10 @@ where T : class, new()
         public void Remove(string key)
         {
             Data.Remove(key);
-            var tmp = Config.Params.GetPathForFile(key);
+            var path = Config.Params.GetPathForFile(key);
 
-            if (File.Exists(tmp))
-                File.Delete(Config.Params.GetPathForFile(key));
+            if (File.Exists(path))
+                File.Delete(path);
 
         }
         public void Import()
@@ -185,9 +185,9 @@ where T : class, new()
 
         public void Delete()
         {
-           var tmp=Config.Params.ConfigDirectoryInfo;
-            if (tmp.Exists)
-                tmp.Delete(true);
+           var directory=Config.Params.ConfigDirectoryInfo;
+            if (directory.Exists)
+                directory.Delete(true);
 
         }
     }

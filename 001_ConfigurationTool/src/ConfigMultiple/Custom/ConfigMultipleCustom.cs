@@ -171,9 +171,9 @@ where T1 : class, new() where T2 : class, new()
         public void Remove(string key)
         {
             Data.Remove(key);
-            var tmp = Config.Params.GetPathForFile(key);
-            if (File.Exists(tmp))
-                File.Delete(Config.Params.GetPathForFile(key));
+            var path = Config.Params.GetPathForFile(key);
+            if (File.Exists(path))
+                File.Delete(path);
 
         }
         public void Import()
@@ -187,9 +187,9 @@ where T1 : class, new() where T2 : class, new()
 
         public void Delete()
         {
-            var tmp = Config.Params.ConfigDirectoryInfo;
-            if (tmp.Exists)
-                tmp.Delete(true);
+            var directory = Config.Params.ConfigDirectoryInfo;
+            if (directory.Exists)
+                directory.Delete(true);
 
         }
     }
