@@ -100,7 +100,7 @@ where T1 : class, new() where T2 : class, new()
 
         public void Import(string path)
         {
-            Data[Path.GetFileNameWithoutExtension(Path.GetFileName(path))] = Serializer.Read(
+            Data[Path.GetFileNameWithoutExtension(path)] = Serializer.Read(
                 new RW_Tool.DataSource.FileOrStream.DS_File(path));
         }
         public void ImportAll()
